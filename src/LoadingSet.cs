@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Both callbacks are empty, so this component has no behaviour.
+/// </summary>
+public class LoadingSet : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+}
