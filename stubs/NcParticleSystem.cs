@@ -1,0 +1,6 @@
+// Stand-in for NcParticleSystem, a particle effect of an outside effects package. Nothing is drawn.
+using UnityEngine;
+
+public class NcParticleSystem : MonoBehaviour
+{
+}
