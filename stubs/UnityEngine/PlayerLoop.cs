@@ -52,7 +52,29 @@ namespace UnityEngine
 				Unregister(child.gameObject);
 		}
 
-		internal static IEnumerable<GameObject> SceneObjects()
+		/// <summary>
+		/// Builds an asset: it stays out of the scene and never wakes.
+		/// </summary>
+		internal static Object BuildAsset(Func<Object> make)
+		{
+			building = true;
+			try
+			{
+				Object asset = make();
+				if (asset is GameObject)
+					Unregister((GameObject)asset);
+				return asset;
+			}
+			finally
+			{
+				building = false;
+			}
+		}
+
+		/// <summary>
+		/// The live objects of the scene, in the order they were made.
+		/// </summary>
+		public static IEnumerable<GameObject> SceneObjects()
 		{
 			return objects.Where(go => !go.destroyed).ToList();
 		}
@@ -180,10 +202,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame of 1/60 s: Start, the input event, OnMouseDown, physics, Update, coroutines,
+		/// One frame of 1/60 s: Start, OnMouseDown, physics, Update, coroutines,
 		/// Invoke, OnGUI, then the end of the frame (Destroy, scene loading).
 		/// </summary>
-		public static void Frame(Action inputEvent = null)
+		public static void Frame()
 		{
 			Time.Advance();
 			foreach (MonoBehaviour mb in ActiveBehaviours())
@@ -194,8 +216,6 @@ namespace UnityEngine
 					Run(mb, "Start", null);
 				}
 			}
-			if (inputEvent != null)
-				inputEvent();
 			if (Input.GetMouseButtonDown(0) && Camera.main != null)
 			{
 				RaycastHit hit;

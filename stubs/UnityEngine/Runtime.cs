@@ -131,13 +131,11 @@ namespace UnityEngine
 		static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 
 		/// <summary>
-		/// The host gives the assets; a GameObject given here leaves the scene and outlives loads.
+		/// The host gives the assets; a GameObject made here stays out of every scene.
 		/// </summary>
-		public static void Register(string name, Object asset)
+		public static void Register(string name, Func<Object> make)
 		{
-			if (asset is GameObject)
-				PlayerLoop.Unregister((GameObject)asset);
-			assets[name] = asset;
+			assets[name] = PlayerLoop.BuildAsset(make);
 		}
 
 		public static Object Load(string name)
