@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes
 {
-	const int ApplesPerLevel = 12;
+	const int ApplesPerLevel = 14;
 	static readonly string[] Poses = { "Idle", "Tpose", "set", "Pos1", "Pos2", "Pos3" };
 	static readonly string[] PoseClips = { "Set", "IdleState", "Tpos", "CSawIdle", "Csaw", "Csaw1", "Idle", "LeftHand", "RightHand", "singleHand", "IdleS2", "singleHand2" };
 	static readonly string[] HitClips = { "Head", "Head1", "LHand", "RHand", "Chest" };
@@ -267,7 +267,8 @@ public static class Scenes
 		player.HelpText2 = helpText2;
 		Camera view = MainCamera(player.gameObject, 0, 8.5f, 0);
 		view.fieldOfView = 40f;
-		view.transform.localRotation = Quaternion.Euler(0, 90, 0);
+		// Looks down the range at the character's chest.
+		view.transform.localRotation = Quaternion.Euler(8.5f, 90, 0);
 
 		GameObject pausePopup = Panel("PausePopUp", "Paused");
 		pausePopup.AddComponent<PausePopUp>();
@@ -316,7 +317,8 @@ public static class Scenes
 
 	/// <summary>
 	/// A level: the character with its four tagged body parts and its dummy, then the apples in a
-	/// row at head height, 1.5 apart; Apple1 stands where classic mode puts each new apple.
+	/// row at head height, 1.5 apart; Apple1 stands where classic mode puts each new apple. The
+	/// last two are the ones that the Pos3 pose swaps, beyond the 12 that a level asks for at most.
 	/// </summary>
 	static GameObject Level(int number, bool active)
 	{
@@ -338,8 +340,8 @@ public static class Scenes
 			apples.apple[i] = Apple("Apple" + (i + 1), level, 0.75f, 8.5f, -0.37f + 1.5f * i);
 		if (pose.posName == "Pos3")
 		{
-			pose.appleLeft = apples.apple[0];
-			pose.appleRight = apples.apple[1];
+			pose.appleLeft = apples.apple[ApplesPerLevel - 2];
+			pose.appleRight = apples.apple[ApplesPerLevel - 1];
 		}
 		if (number == 1)
 			Props(level, character);

@@ -158,6 +158,7 @@ public class LevelFailed : MonoBehaviour
 			if (!MenuPage.classicMode)
 			{
 				Application.LoadLevel(Application.loadedLevel);
+				Time.timeScale = 1f;
 			}
 			else
 			{
