@@ -211,8 +211,9 @@ public static class Scenes
 		{
 			LevelButton button = Make("LevelButton" + n).AddComponent<LevelButton>();
 			button.LevelNum = n;
-			button.Lock = Inactive(Make("Lock", button.gameObject));
-			button.LevelText = Caption("LevelText", "", button.gameObject);
+			button.Lock = Inactive(Make("Lock" + n, button.gameObject));
+			button.Lock.AddComponent<Image>();
+			button.LevelText = Caption("LevelText" + n, "", button.gameObject);
 		}
 		for (int n = 1; n <= 20; n++)
 		{
@@ -240,12 +241,12 @@ public static class Scenes
 
 		GUITexture pauseButton = Texture("PauseButton", 0.89f, 0.82f, 112, 112);
 		Texture("timebg", 0.44f, 0.84f, 184, 80);
-		Texture("TargetBG", 0.25f, 0.84f, 184, 80);
 		Texture("arrowcountimg", 0.02f, 0.84f, 184, 80);
+		Texture("TargetBG", 0.25f, 0.84f, 184, 80);
+		Label("TargetText", "", 0.32f, 0.855f);
 		GUITexture noOfArrow = Texture("noOfArrow", 0.11f, 0.7f, 64, 64);
 		GUITexture helppop = Texture("helppop", 0.19f, 0.19f, 768, 480);
 		GUITexture helpCloseBtn = Texture("helpCloseBtn", 0.74f, 0.68f, 64, 64);
-		Label("TargetText", "", 0.32f, 0.855f);
 		Label("TimerText", "", 0.505f, 0.855f);
 		Label("arrowcount", "", 0.11f, 0.89f);
 		Texture("Frame", 0, 0, 1280, 40).gameObject.AddComponent<guifit>();

@@ -107,7 +107,12 @@ public class NormalPlayTests : GameTest
 		Run("send GameManager DontNeedBullet", "wait 1");
 		Assert.False(Shown("AddBulletsPopup"));
 		Assert.True(Shown("LevelFail"));
-		Assert.Contains("Bullets", TextOf("failText") + LevelFailed.levelFailText);
+		Assert.Contains(LevelFailed.levelFailText, new[]
+		{
+			"Be confident in the direction of your Gun, if you're left with one!",
+			"Be accurate enough before you're out of Bullets!",
+			"Stay focus before you're out of Bullets!"
+		});
 	}
 
 	[Fact]
