@@ -39,6 +39,12 @@ public class LVScript : MonoBehaviour
 
     public GameObject[] AllLevelSets;
 
+    // Timer mode keeps its own unlock count, as curLevelSet and LevelButton read it.
+    string unlockedKey
+    {
+        get { return MenuPage.timerModeBool ? gameEnum.TMLvlUnlocked : gameEnum.LevelsUnlocked; }
+    }
+
     public void buyUnlockLevels()
     {
         GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[6]);
@@ -126,32 +132,32 @@ public class LVScript : MonoBehaviour
 
         // Each block of 5 levels moves the theme strip one step left: 1..5 gives 0, 6..10 gives
         // -1, up to 26..30 giving -5. Above 30 it stays at 0.
-        if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) <= 5)
+        if (PlayerPrefs.GetInt(unlockedKey) <= 5)
         {
             themeSelector = 0;
         }
 
-        if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 5 && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) <= 10)
+        if (PlayerPrefs.GetInt(unlockedKey) > 5 && PlayerPrefs.GetInt(unlockedKey) <= 10)
         {
             themeSelector = -1;
         }
 
-        if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 10 && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) <= 15)
+        if (PlayerPrefs.GetInt(unlockedKey) > 10 && PlayerPrefs.GetInt(unlockedKey) <= 15)
         {
             themeSelector = -2;
         }
 
-        if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 15 && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) <= 20)
+        if (PlayerPrefs.GetInt(unlockedKey) > 15 && PlayerPrefs.GetInt(unlockedKey) <= 20)
         {
             themeSelector = -3;
         }
 
-        if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 20 && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) <= 25)
+        if (PlayerPrefs.GetInt(unlockedKey) > 20 && PlayerPrefs.GetInt(unlockedKey) <= 25)
         {
             themeSelector = -4;
         }
 
-        if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 25 && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) <= 30)
+        if (PlayerPrefs.GetInt(unlockedKey) > 25 && PlayerPrefs.GetInt(unlockedKey) <= 30)
         {
             themeSelector = -5;
         }
@@ -255,7 +261,7 @@ public class LVScript : MonoBehaviour
             {
                 iTween.PunchScale(left.gameObject, iTween.Hash("x", 0.05f, "y", 0.05f, "time", 0.2f));
                 // Caps the strip at the first theme: the value can go up to 0, but never above it.
-                if (themeSelector <= 0)
+                if (themeSelector < 0)
                     themeSelector += 1;
                 isClicked = true;
                 Invoke("ClickedTrue", 0.5f);
@@ -303,9 +309,9 @@ public class LVScript : MonoBehaviour
     void checkbtns()
     {
         print(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) + "=====");
-        // The LevelsUnlocked value is a count, so indices from that value upward are locked. With
+        // The unlocked value is a count, so indices from that value upward are locked. With
         // 4 unlocked, indices 4 and above (levels 5 and up) get the lock sprite.
-        for (int x = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked); x < levels.Length; x++)
+        for (int x = PlayerPrefs.GetInt(unlockedKey); x < levels.Length; x++)
         {
             levels[x].gameObject.GetComponent<SpriteRenderer>().sprite = locktex;
         }
