@@ -134,6 +134,7 @@ public static class Scenes
 	{
 		GameObject apple = Make(name, parent, x, y, z);
 		apple.AddComponent<TargetAimScriptMe>();
+		apple.AddComponent<Animator>();
 		apple.AddComponent<Rigidbody>().isKinematic = true;
 		Box(apple, 0.8f);
 		return apple;
@@ -381,7 +382,7 @@ public static class Scenes
 		GameObject ground = Make("Ground", level, 0, -0.5f, 0);
 		Box(ground, 1f).size = new Vector3(100, 1, 100);
 		ground.AddComponent<GarbageCollision>();
-		GameObject ragdollCamera = Make("RagdollCam", level, -25, 8, 0);
+		GameObject ragdollCamera = Make("RagdollCam", level, -30, 12, 0);
 		ragdollCamera.AddComponent<Camera>();
 		ragdollCamera.AddComponent<RagdollCam>();
 		Make("SubGM", level).AddComponent<SubGM>();
