@@ -175,8 +175,8 @@ public static class Commands
 	}
 
 	/// <summary>
-	/// The scene and time scale, then the active texts, the enabled textures and images, and the
-	/// labels that OnGUI drew in the last frame.
+	/// The scene and time scale, then the active texts, the enabled textures and images, the
+	/// playing animation clips and sounds, and the labels that OnGUI drew in the last frame.
 	/// </summary>
 	static void Show()
 	{
@@ -197,6 +197,14 @@ public static class Commands
 			}
 			if (image != null && image.enabled)
 				Console.WriteLine(go.name + " [fill " + Format(image.fillAmount) + "] " + image.color);
+			Animation animation = go.GetComponent<Animation>();
+			if (animation != null)
+				foreach (AnimationState state in animation)
+					if (animation.IsPlaying(state.name))
+						Console.WriteLine(go.name + " plays \"" + state.name + "\"");
+			AudioSource sound = go.GetComponent<AudioSource>();
+			if (sound != null && sound.isPlaying)
+				Console.WriteLine(go.name + " plays \"" + sound.clip.name + "\"");
 		}
 		foreach (string label in GUI.labels)
 			Console.WriteLine("label: \"" + label + "\"");

@@ -11,10 +11,7 @@ public class iTween : MonoBehaviour
 	public enum EaseType
 	{
 		linear,
-		spring,
-		bounce,
-		easeInBack,
-		easeOutQuint
+		easeInBack
 	}
 
 	string kind;

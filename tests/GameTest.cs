@@ -80,6 +80,16 @@ public abstract class GameTest
 		return go.GetComponent<GUIText>() != null ? go.GetComponent<GUIText>().text : go.GetComponent<Text>().text;
 	}
 
+	/// <summary>
+	/// The angle between two directions, in degrees.
+	/// </summary>
+	protected static float Angle(Vector3 a, Vector3 b)
+	{
+		a = a.normalized;
+		b = b.normalized;
+		return (float)(Math.Acos(Math.Clamp(a.x * b.x + a.y * b.y + a.z * b.z, -1f, 1f)) * 180 / Math.PI);
+	}
+
 	protected static string Scene
 	{
 		get { return Application.loadedLevelName; }

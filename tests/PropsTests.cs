@@ -106,7 +106,7 @@ public class ArrowTests : GameTest
 		float before = (camera.position - behind).magnitude;
 		Run("wait 1");
 		Assert.True((camera.position - behind).magnitude < before);
-		Assert.True(Vector3.Dot(camera.forward, (arrow - camera.position).normalized) > 0.999f);
+		Assert.Equal(0f, Angle(camera.forward, arrow - camera.position), 1);
 	}
 
 	[Fact]
@@ -159,10 +159,6 @@ public class PropTests : GameTest
 		Assert.Equal(2500f / 60f, Angle(rotor, Find("Rotor").transform.forward), 1);
 	}
 
-	static float Angle(Vector3 a, Vector3 b)
-	{
-		return (float)(System.Math.Acos(Mathf.Clamp(Vector3.Dot(a.normalized, b.normalized), -1f, 1f)) * 180 / System.Math.PI);
-	}
 
 	[Fact]
 	public void TheMoverGoesBackAndForthBetweenItsEnds()

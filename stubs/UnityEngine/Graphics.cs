@@ -3,6 +3,7 @@
 // (texts, rects, colours, the playing clip) so that the host can show it. Art is a blank
 // placeholder.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -141,19 +142,19 @@ namespace UnityEngine
 	public enum WrapMode
 	{
 		Default,
-		Once,
 		Loop
 	}
 
 	public class AnimationState
 	{
+		public string name;
 		public float speed = 1f;
 	}
 
 	/// <summary>
 	/// Legacy animation: the host names the clips; Play and CrossFade set the playing one.
 	/// </summary>
-	public class Animation : Behaviour
+	public class Animation : Behaviour, IEnumerable
 	{
 		readonly Dictionary<string, AnimationState> clips = new Dictionary<string, AnimationState>();
 		string playing;
@@ -161,7 +162,12 @@ namespace UnityEngine
 
 		public void AddClip(string clipName)
 		{
-			clips[clipName] = new AnimationState();
+			clips[clipName] = new AnimationState { name = clipName };
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return clips.Values.GetEnumerator();
 		}
 
 		public AnimationState this[string clipName]
@@ -202,10 +208,11 @@ namespace UnityEngine
 		public int nameHash;
 	}
 
+	/// <summary>
+	/// Mecanim holds no states here: it stays in its entry state.
+	/// </summary>
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			return new AnimatorStateInfo();
@@ -213,7 +220,6 @@ namespace UnityEngine
 
 		public void SetBool(string parameter, bool value)
 		{
-			bools[parameter] = value;
 		}
 	}
 

@@ -101,8 +101,6 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return this; } }
 
-		public bool activeSelf { get { return selfActive; } }
-
 		public bool active { get { return activeInHierarchy; } }
 
 		public bool activeInHierarchy
@@ -239,13 +237,6 @@ namespace UnityEngine
 		public override string name
 		{
 			get { return gameObject.name; }
-			set { gameObject.name = value; }
-		}
-
-		public string tag
-		{
-			get { return gameObject.tag; }
-			set { gameObject.tag = value; }
 		}
 
 		internal virtual void ResetState()

@@ -15,7 +15,6 @@ namespace UnityEngine
 
 	public struct LayerMask
 	{
-		public int value;
 	}
 
 	/// <summary>
@@ -116,8 +115,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 
 		/// <summary>
 		/// The object of the attached Rigidbody if any, else the collider's.
@@ -153,7 +150,7 @@ namespace UnityEngine
 				if (distance >= 0f && distance < best)
 				{
 					best = distance;
-					hit = new RaycastHit { collider = c, distance = distance, point = ray.origin + ray.direction * distance };
+					hit = new RaycastHit { collider = c };
 				}
 			}
 			return hit.collider != null;
