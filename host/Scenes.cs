@@ -283,7 +283,7 @@ public static class Scenes
 		failed.homeGui = Texture("FailHome", 0.3f, -0.5f, 132, 132, levelFail);
 		failed.playGui = Texture("FailRetry", 0.45f, -0.5f, 132, 132, levelFail);
 		failed.moreGui = Texture("FailMore", 0.6f, -0.5f, 132, 132, levelFail);
-		failed.failText = Label("failText", "", 0.3f, 0.6f, levelFail);
+		failed.failText = Label("failText", "", 0.33f, 0.58f, levelFail);
 		failed.sr = new SpriteRenderer[0];
 		failed.PauseObj = pausePopup;
 

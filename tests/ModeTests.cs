@@ -93,7 +93,9 @@ public class ClassicModeTests : GameTest
 		Run("wait 1.1");
 		Assert.Equal("Next Distance:15F", TextOf("DistanceAnim"));
 		Assert.Equal(0.4f, Find("Nextlevel").transform.position.x, 3);
+		Assert.False(Find("PauseButton").GetComponent<GUITexture>().enabled);
 		Run("tap Nextlevel", "wait 1.1");
+		Assert.True(Find("PauseButton").GetComponent<GUITexture>().enabled);
 		Assert.Equal(-30f, Find("PlayerGuns").transform.localPosition.x, 3);
 		Assert.Equal("Distance:15F", TextOf("Distance"));
 		Assert.Equal("Level1", Find("headApple(Clone)").transform.parent.name);

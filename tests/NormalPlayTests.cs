@@ -86,6 +86,43 @@ public class NormalPlayTests : GameTest
 	}
 
 	[Fact]
+	public void EachBodyPartPlaysItsOwnClip()
+	{
+		foreach (string part in new[] { "Head", "LHand", "RHand", "Chest" })
+		{
+			Play(1);
+			Shoot(part);
+			Run("send GameManager DontNeedLife");
+			Assert.True(Find("DummyChar").GetComponent<Animation>().IsPlaying(part));
+		}
+	}
+
+	/// <summary>
+	/// The overlay places its text by the message; a message it does not know keeps the scene's
+	/// place.
+	/// </summary>
+	[Fact]
+	public void TheFailureTextIsPlacedByItsMessage()
+	{
+		var messages = new[]
+		{
+			("You need to be accurate while shooting the target.", 0.3f, 0.6f),
+			("Oops! Time up, you can do better next time.", 0.29f, 0.61f),
+			("The First Lesson of Shooting is to Focus. Better try next time!", 0.33f, 0.58f)
+		};
+		foreach (var (message, x, y) in messages)
+		{
+			LevelFailed.levelFailText = message;
+			LevelFailed.showText = message;
+			Play(1);
+			Run("send GameManager LevelFail");
+			Vector3 place = Find("failText").transform.position;
+			Assert.Equal((x, y), (place.x, place.y));
+			Assert.Equal(message, TextOf("failText"));
+		}
+	}
+
+	[Fact]
 	public void WatchingTheLifeVideoLetsPlayGoOn()
 	{
 		Play(1);
