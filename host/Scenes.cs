@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -20,9 +19,20 @@ public static class Scenes
 	{
 		Resources.Register("headApple", () => Apple("headApple", null, 0, 0, 0));
 		Resources.Register("headAppleD", () => Apple("headAppleD", null, 0, 0, 0));
-		Resources.Register("arr", () => Arrow("arr").AddComponent<RayCollide>().gameObject);
+		Resources.Register("arr", () =>
+		{
+			GameObject arrow = Arrow("arr");
+			arrow.AddComponent<RayCollide>();
+			return arrow;
+		});
 		Resources.Register("arrMe", () => Arrow("arrMe"));
-		Resources.Register("BloodEffect", () => Effect("BloodEffect", 1f).AddComponent<HandleEffect>().gameObject.AddComponent<NcParticleSystem>().gameObject);
+		Resources.Register("BloodEffect", () =>
+		{
+			GameObject effect = Effect("BloodEffect", 1f);
+			effect.AddComponent<NcParticleSystem>();
+			effect.AddComponent<HandleEffect>();
+			return effect;
+		});
 		Resources.Register("BloodFlood", () => Effect("BloodFlood", 2f));
 		foreach (string clip in new[] { "HitPerson", "LEVELFAIL", "LEVELFAIL2" })
 			Resources.Register(clip, () => Clip(clip));
