@@ -80,7 +80,6 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public bool isKinematic;
-		public bool useGravity = true;
 
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{
@@ -96,14 +95,14 @@ namespace UnityEngine
 
 	public class Collision
 	{
-		public Collider collider { get; internal set; }
+		internal Collider collider;
 		public GameObject gameObject { get { return collider.gameObject; } }
 	}
 
 	public struct Ray
 	{
-		public Vector3 origin;
-		public Vector3 direction;
+		internal Vector3 origin;
+		internal Vector3 direction;
 
 		public Ray(Vector3 origin, Vector3 direction)
 		{
@@ -176,8 +175,7 @@ namespace UnityEngine
 			List<Collider> colliders = ActiveColliders();
 			foreach (Rigidbody body in colliders.Select(c => c.attachedRigidbody).Where(b => b != null && !b.isKinematic).Distinct())
 			{
-				if (body.useGravity)
-					body.velocity = body.velocity + gravity * deltaTime;
+				body.velocity = body.velocity + gravity * deltaTime;
 				body.transform.position = body.transform.position + body.velocity * deltaTime;
 			}
 			List<Tuple<Collider, object>> messages = new List<Tuple<Collider, object>>();

@@ -17,7 +17,7 @@ namespace UnityEngine
 		internal static double now;
 		public static float timeScale = 1f;
 		public static float deltaTime { get; private set; }
-		public static int frameCount { get; private set; }
+		internal static int frameCount;
 		public static float time { get { return (float)now; } }
 
 		internal static void Advance()
