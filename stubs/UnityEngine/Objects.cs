@@ -65,20 +65,23 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			if (IsNull(original))
-				throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject source = original as GameObject;
-			if (source == null)
-				throw new ArgumentException("Only GameObjects can be instantiated here.");
+			GameObject source = Prefab(original);
 			return source.Clone(source.transform.position, source.transform.rotation);
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject copy = (GameObject)Instantiate(original);
-			copy.transform.position = position;
-			copy.transform.rotation = rotation;
-			return copy;
+			return Prefab(original).Clone(position, rotation);
+		}
+
+		static GameObject Prefab(Object original)
+		{
+			if (IsNull(original))
+				throw new ArgumentException("The Object you want to instantiate is null.");
+			GameObject source = original as GameObject;
+			if (source == null)
+				throw new ArgumentException("Only GameObjects can be instantiated here.");
+			return source;
 		}
 	}
 
