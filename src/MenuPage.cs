@@ -11,8 +11,16 @@ public class MenuPage : MonoBehaviour {
 	public static int menuSelector;
 	public static MenuPage instance;
 
+	/// <summary>
+	/// One menu object lives through the whole run; the copy built when the menu opens again goes.
+	/// </summary>
 	void Awake() {
+		if (instance) {
+			Destroy(gameObject);
+			return;
+		}
 		instance = this;
+		DontDestroyOnLoad(gameObject);
 	}
 
 	public void NormalMode() {

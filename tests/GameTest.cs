@@ -9,8 +9,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from empty PlayerPrefs, running time and the normal mode, and drives the game
-/// through the host's scenes and commands.
+/// Each test starts from empty PlayerPrefs, running time, the normal mode and no menu object left
+/// from an earlier test, and drives the game through the host's scenes and commands.
 /// </summary>
 public abstract class GameTest
 {
@@ -24,6 +24,9 @@ public abstract class GameTest
 	{
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1f;
+		if (MenuPage.instance)
+			UnityEngine.Object.Destroy(MenuPage.instance.gameObject);
+		MenuPage.instance = null;
 		MenuPage.timerModeBool = false;
 		MenuPage.classicMode = false;
 		Advertisement.ready = true;

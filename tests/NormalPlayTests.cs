@@ -73,12 +73,15 @@ public class NormalPlayTests : GameTest
 	[Fact]
 	public void DecliningTheLifeVideoFailsTheLevel()
 	{
-		Play(1);
+		Run("load MenuPage", "send MenuPage NormalMode", "wait 10", "tap Level1", "wait 0.1");
+		GameObject apple = Find("Level1/Apple1");
 		Shoot("Head");
 		Assert.True(Shown("AddLifePopup"));
 		Assert.Equal(0f, Time.timeScale);
 		Run("send GameManager DontNeedLife");
 		Assert.True(Find("DummyChar").GetComponent<Animation>().IsPlaying("Head"));
+		Assert.Equal("appleHold", apple.transform.parent.name);
+		Assert.False(apple.GetComponent<Rigidbody>().isKinematic);
 		Run("wait 1.6");
 		Assert.True(Shown("LevelFail"));
 		Assert.Equal(LevelFailed.showText, TextOf("failText"));

@@ -63,6 +63,14 @@ namespace UnityEngine
 			Destroy(obj, t);
 		}
 
+		/// <summary>
+		/// Keeps a root GameObject, with its children, running when a scene opens.
+		/// </summary>
+		public static void DontDestroyOnLoad(Object target)
+		{
+			((GameObject)target).keptOnLoad = true;
+		}
+
 		public static Object Instantiate(Object original)
 		{
 			GameObject source = Prefab(original);
@@ -89,6 +97,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool inScene;
+		internal bool keptOnLoad;
 		bool selfActive = true;
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }

@@ -80,21 +80,21 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Destroys every object of the scene, then builds the next one; its active objects wake
-		/// once the whole scene stands.
+		/// Destroys every object of the scene but those kept on load, with their calls still to
+		/// come, then builds the next one; its active objects wake once the whole scene stands.
 		/// </summary>
 		internal static void Rebuild(Action build)
 		{
-			foreach (GameObject go in objects)
+			foreach (GameObject go in objects.Where(go => !Kept(go)))
 			{
 				go.destroyed = true;
 				foreach (Component c in go.components)
 					c.destroyed = true;
 			}
-			objects = new List<GameObject>();
-			invocations.Clear();
-			coroutines.Clear();
-			destroys.Clear();
+			objects = objects.Where(Kept).ToList();
+			invocations.RemoveAll(call => !Kept(call.owner.gameObject));
+			coroutines.RemoveAll(coroutine => !Kept(coroutine.owner.gameObject));
+			destroys.RemoveAll(pending => !Kept(pending.target as GameObject ?? ((Component)pending.target).gameObject));
 			Physics.Reset();
 			building = true;
 			try
@@ -108,6 +108,11 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToList())
 				if (go.transform.parent == null && go.activeInHierarchy)
 					AwakeAll(go);
+		}
+
+		static bool Kept(GameObject go)
+		{
+			return go.transform.parent == null ? go.keptOnLoad : Kept(go.transform.parent.gameObject);
 		}
 
 		internal static void AwakeAll(GameObject root)
