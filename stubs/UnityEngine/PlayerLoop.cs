@@ -80,8 +80,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Destroys every object of the scene but those kept on load, with their calls still to
-		/// come, then builds the next one; its active objects wake once the whole scene stands.
+		/// Destroys every object of the scene, and its pending calls, but those kept on load; then
+		/// builds the next scene, whose active objects wake once the whole scene stands.
 		/// </summary>
 		internal static void Rebuild(Action build)
 		{
