@@ -750,8 +750,8 @@ public class GameController : MonoBehaviour {
 	public static GameController obj;
 
 	/// <summary>
-	/// Time only accrues while the task panel is hidden, but startTime is still refreshed only
-	/// here, so time spent with the panel open is added once it closes.
+	/// Time only accrues while the task panel is hidden; otherwise startTime follows the clock, so
+	/// time spent with the panel open is not charged once it closes.
 	/// </summary>
 	void displayTime() {
 		if(timertext != null && Time.timeScale > 0 && GameManager.instance.taskObj.activeInHierarchy == false) {
@@ -763,6 +763,8 @@ public class GameController : MonoBehaviour {
 
 			timertext.text = string.Format("{0:00}:{1:00}", revtime/ 60, revtime% 60);
 		}
+		else
+			startTime = (int)Time.time;
 		
 		arrowcount.text = totalArrows.ToString();
 	}

@@ -34,7 +34,9 @@ public class TimerModeTests : GameTest
 		Run("send GameController timeScalenew", "wait 3");
 		Assert.Equal("00:40", TextOf("TimerText"));
 		Run("hide Task");
-		Assert.Equal("00:37", TextOf("TimerText"));
+		Assert.Equal("00:40", TextOf("TimerText"));
+		Run("wait 1");
+		Assert.Equal("00:39", TextOf("TimerText"));
 	}
 
 	[Fact]
