@@ -739,8 +739,8 @@ public class GameManager : MonoBehaviour
 		{
 			if(Input.GetMouseButtonDown(0))
 			{
-				// The pause button stops working once the level has failed.
-				if (pauseGui.GetScreenRect().Contains(Input.mousePosition) && !CheckLevelFail)
+				// The pause button stops working once the level has failed or while it is disabled.
+				if (pauseGui.enabled && pauseGui.GetScreenRect().Contains(Input.mousePosition) && !CheckLevelFail)
 				{
 					ShowPausePopUp();	
 				}			
