@@ -31,6 +31,7 @@ public class OnTriggerAnim : MonoBehaviour {
 	
 	void Start () {
 		dummychar = CharacterObj.GetComponent<CharacterCont>().DummyChar;
+		randomNumber = Random.Range (0, 5);
 	}
 	/// <summary>
 	/// Maps the saved level number (1 to 10) to an idle pose name. Any other level leaves
@@ -136,7 +137,7 @@ public class OnTriggerAnim : MonoBehaviour {
 
 				Debug.Log (this.gameObject.tag);
 				if (this.gameObject.tag == "ragHead") {
-						int r = Random.Range (0, 1);
+						int r = Random.Range (0, 2);
 						dummychar.SetActive (true);
 						if (r == 0) {
 								dummychar.GetComponent<Animation> ().CrossFade ("Head");
@@ -230,13 +231,13 @@ public class OnTriggerAnim : MonoBehaviour {
 						// A fresh arrow copy replaces the flying one and is parented to this body
 						// part, so it moves with the part.
 						shootArrow = Instantiate (Resources.Load ("arrMe") as GameObject)as GameObject;
-						shootArrow.GetComponent<Rigidbody> ().isKinematic = false;
+						shootArrow.GetComponent<Rigidbody> ().isKinematic = true;
 						shootArrow.transform.position = coll.transform.position;
 						shootArrow.gameObject.transform.parent = this.transform;
 						shootArrow.transform.rotation = coll.transform.rotation;
 						Debug.Log (this.gameObject.tag);
 						if (this.gameObject.tag == "ragHead") {
-								int r = Random.Range (0, 1);
+								int r = Random.Range (0, 2);
 								dummychar.SetActive (true);
 								if (r == 0) {
 										dummychar.GetComponent<Animation> ().CrossFade ("Head");

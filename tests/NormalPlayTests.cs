@@ -79,7 +79,8 @@ public class NormalPlayTests : GameTest
 		Assert.True(Shown("AddLifePopup"));
 		Assert.Equal(0f, Time.timeScale);
 		Run("send GameManager DontNeedLife");
-		Assert.True(Find("DummyChar").GetComponent<Animation>().IsPlaying("Head"));
+		Animation dummy = Find("DummyChar").GetComponent<Animation>();
+		Assert.True(dummy.IsPlaying("Head") || dummy.IsPlaying("Head1"));
 		Assert.Equal("appleHold", apple.transform.parent.name);
 		Assert.False(apple.GetComponent<Rigidbody>().isKinematic);
 		Run("wait 1.6");
@@ -96,7 +97,8 @@ public class NormalPlayTests : GameTest
 			Play(1);
 			Shoot(part);
 			Run("send GameManager DontNeedLife");
-			Assert.True(Find("DummyChar").GetComponent<Animation>().IsPlaying(part));
+			Animation dummy = Find("DummyChar").GetComponent<Animation>();
+			Assert.True(dummy.IsPlaying(part) || part == "Head" && dummy.IsPlaying("Head1"));
 		}
 	}
 

@@ -85,7 +85,8 @@ public class ArrowTests : GameTest
 		GameObject apple = Find("Apple1");
 		Run("spawn arr -5 7.5 0 30 0 0", "wait 0.3");
 		Assert.False(Shown("Character"));
-		Assert.True(Find("DummyChar").GetComponent<Animation>().IsPlaying("Head"));
+		Animation dummy = Find("DummyChar").GetComponent<Animation>();
+		Assert.True(dummy.IsPlaying("Head") || dummy.IsPlaying("Head1"));
 		GameObject stuck = Find("finger").transform.FindChild("arrMe(Clone)").gameObject;
 		Assert.NotNull(stuck.transform.FindChild("BloodEffect(Clone)"));
 		Assert.NotNull(stuck.transform.FindChild("BloodFlood(Clone)"));
