@@ -52,8 +52,8 @@ public class Player : MonoBehaviour {
 			if (testHit.transform.GetComponent<TargetAimScriptMe> ()) {
 				Croshair.color = Color.red;
 				// On level 1, aiming at a target swaps the first hint for the second, repeating
-				// every frame while aimed.
-				if (level == 1) {
+				// every frame while aimed, until HideTuto has hidden the help image.
+				if (level == 1 && HelpImage.activeInHierarchy) {
 					HelpImage.SetActive (true);
 					HelpText2.SetActive (true);
 					HelpText1.SetActive (false);
