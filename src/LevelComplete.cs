@@ -95,21 +95,21 @@ public class LevelComplete : MonoBehaviour
 		GuiTextureSizer(rate_PopUp, 460f, 456f);
 		// Level is 1-based, so level 1 reads scores[0]. A stored Level of 0, or one past the array
 		// length, throws here.
-		int num = scores[PlayerPrefs.GetInt("Level") - 1];
-		PlayerPrefs.SetInt("Score", num);
+		int levelScore = scores[PlayerPrefs.GetInt("Level") - 1];
+		PlayerPrefs.SetInt("Score", levelScore);
 		// The running total grows each time this screen starts. For example, a level score of 120
 		// on a total of 500 stores 620.
-		int num2 = PlayerPrefs.GetInt("Score") + PlayerPrefs.GetInt(gameEnum.TotalScore);
-		PlayerPrefs.SetInt(gameEnum.TotalScore, num2);
+		int totalScore = PlayerPrefs.GetInt("Score") + PlayerPrefs.GetInt(gameEnum.TotalScore);
+		PlayerPrefs.SetInt(gameEnum.TotalScore, totalScore);
 		print(PlayerPrefs.GetInt(gameEnum.TotalScore));
 		// Font size scales with screen width: 3% of a 1280-pixel-wide screen gives 38.
-		scoretext.fontSize = (int)((float)Screen.width * 0.03f);
-		totscoretext.fontSize = (int)((float)Screen.width * 0.03f);
-		scoretext.text = num.ToString();
-		totscoretext.text = num2.ToString();
+		scoretext.fontSize = (int)(Screen.width * 0.03f);
+		totscoretext.fontSize = (int)(Screen.width * 0.03f);
+		scoretext.text = levelScore.ToString();
+		totscoretext.text = totalScore.ToString();
 		TweenPage();
-		t11.fontSize = (int)((float)Screen.width * 0.03f);
-		t22.fontSize = (int)((float)Screen.width * 0.03f);
+		t11.fontSize = (int)(Screen.width * 0.03f);
+		t22.fontSize = (int)(Screen.width * 0.03f);
 	}
 
 	/// <summary>
@@ -167,7 +167,7 @@ public class LevelComplete : MonoBehaviour
 
 	private void LevelComAd()
 	{
-		if ((bool)gameConfigs.mee)
+		if (gameConfigs.mee)
 		{
 			gameConfigs.mee.runActions(gameConfigs.LEVELCOMPLETE_page, 2);
 		}
@@ -222,14 +222,14 @@ public class LevelComplete : MonoBehaviour
 		{
 			playGui.color = clickColor;
 			currentClickBtn = playGui;
-			int num = PlayerPrefs.GetInt("Level");
+			int level = PlayerPrefs.GetInt("Level");
 			// Level is capped at 30 before the increment, so the stored value never goes above 31
 			// from here.
-			if (num >= 30)
+			if (level >= 30)
 			{
-				num = 30;
+				level = 30;
 			}
-			PlayerPrefs.SetInt("Level", num + 1);
+			PlayerPrefs.SetInt("Level", level + 1);
 			if (MenuPage.classicMode)
 			{
 				Loading.levelName = "classicmode";
@@ -250,13 +250,13 @@ public class LevelComplete : MonoBehaviour
 		{
 			playGui.color = clickColor;
 			currentClickBtn = playGui;
-			int num2 = PlayerPrefs.GetInt("Level");
+			int level = PlayerPrefs.GetInt("Level");
 			// This path caps at 15, so the stored Level goes no higher than 16.
-			if (num2 >= 15)
+			if (level >= 15)
 			{
-				num2 = 15;
+				level = 15;
 			}
-			PlayerPrefs.SetInt("Level", num2 + 1);
+			PlayerPrefs.SetInt("Level", level + 1);
 			if (MenuPage.classicMode)
 			{
 				Loading.levelName = "classicmode";
@@ -304,12 +304,12 @@ public class LevelComplete : MonoBehaviour
 		// scene or the level select, and never to the timer-mode select.
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			int num3 = PlayerPrefs.GetInt("Level");
-			if (num3 >= 30)
+			int level = PlayerPrefs.GetInt("Level");
+			if (level >= 30)
 			{
-				num3 = 30;
+				level = 30;
 			}
-			PlayerPrefs.SetInt("Level", num3 + 1);
+			PlayerPrefs.SetInt("Level", level + 1);
 			if (MenuPage.classicMode)
 			{
 				Loading.levelName = "classicmode";
@@ -328,12 +328,12 @@ public class LevelComplete : MonoBehaviour
 		// This repeats the rate-close button path, including its cap at 15.
 		playGui.color = clickColor;
 		currentClickBtn = playGui;
-		int num = PlayerPrefs.GetInt("Level");
-		if (num >= 15)
+		int level = PlayerPrefs.GetInt("Level");
+		if (level >= 15)
 		{
-			num = 15;
+			level = 15;
 		}
-		PlayerPrefs.SetInt("Level", num + 1);
+		PlayerPrefs.SetInt("Level", level + 1);
 		if (MenuPage.classicMode)
 		{
 			Loading.levelName = "classicmode";
@@ -357,7 +357,7 @@ public class LevelComplete : MonoBehaviour
 	/// </summary>
 	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
 	{
-		guitextureName.pixelInset = new Rect(0f, 0f, (float)Screen.width * (textureWidth / buildTexPageWidth), (float)Screen.height * (textureHeight / buildTexPageHeight));
+		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
 	}
 
 	/// <summary>

@@ -49,10 +49,10 @@ public class LevelFailed : MonoBehaviour
 			}
 			// Point filtering keeps the stretched pixels sharp instead of blurred.
 			sr[i].sprite.texture.filterMode = FilterMode.Point;
-			double x = (double)sr[i].sprite.bounds.size.x;
-			double num = (double)Camera.main.orthographicSize * 2.0;
-			double num2 = num / (double)Screen.height * (double)Screen.width;
-			sr[i].transform.localScale = new Vector2(1f, 1f) * (float)(num2 / x);
+			double spriteSizeX = sr[i].sprite.bounds.size.x;
+			double screenSizeY = Camera.main.orthographicSize * 2.0;
+			double screenSizeX = screenSizeY / Screen.height * Screen.width;
+			sr[i].transform.localScale = new Vector2(1f, 1f) * (float)(screenSizeX / spriteSizeX);
 		}
 	}
 
@@ -140,7 +140,7 @@ public class LevelFailed : MonoBehaviour
 	{
 		ButtonEvent();
 		// The pause object is hidden again every frame while this screen is up.
-		if ((bool)PauseObj)
+		if (PauseObj)
 		{
 			PauseObj.SetActive(false);
 		}
@@ -190,6 +190,6 @@ public class LevelFailed : MonoBehaviour
 	/// </summary>
 	private void GuiTextureSizer(GUITexture guitextureName, int textureWidth, int textureHeight)
 	{
-		guitextureName.pixelInset = new Rect(0f, 0f, (float)Screen.width * ((float)textureWidth / buildTexPageWidth), (float)Screen.height * ((float)textureHeight / buildTexPageHeight));
+		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
 	}
 }

@@ -18,7 +18,7 @@ public class RagdollCam : MonoBehaviour
 	/// </summary>
 	private void FindTarget()
 	{
-		if ((bool)GameObject.Find("arrMe(Clone)"))
+		if (GameObject.Find("arrMe(Clone)"))
 		{
 			lookAtPos = GameObject.Find("arrMe(Clone)");
 		}
@@ -26,19 +26,19 @@ public class RagdollCam : MonoBehaviour
 
 	private void Update()
 	{
-		if ((bool)lookAtPos)
+		if (lookAtPos)
 		{
 			// The camera trails 25 units behind the target on x. Levels below 11 follow more
 			// slowly, at a lerp rate of 0.55 per second against 1.45.
 			if (PlayerPrefs.GetInt("Level") < 11)
 			{
-				base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(lookAtPos.transform.position.x - 25f, lookAtPos.transform.position.y, lookAtPos.transform.position.z), Time.deltaTime * 0.55f);
+				transform.position = Vector3.Lerp(transform.position, new Vector3(lookAtPos.transform.position.x - 25f, lookAtPos.transform.position.y, lookAtPos.transform.position.z), Time.deltaTime * 0.55f);
 			}
 			else
 			{
-				base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(lookAtPos.transform.position.x - 25f, lookAtPos.transform.position.y, lookAtPos.transform.position.z), Time.deltaTime * 1.45f);
+				transform.position = Vector3.Lerp(transform.position, new Vector3(lookAtPos.transform.position.x - 25f, lookAtPos.transform.position.y, lookAtPos.transform.position.z), Time.deltaTime * 1.45f);
 			}
-			base.transform.LookAt(lookAtPos.transform);
+			transform.LookAt(lookAtPos.transform);
 		}
 		else
 		{
