@@ -132,7 +132,7 @@ public class GameManager : MonoBehaviour
 				Debug.Log ("Watchh");
 				if (Advertisement.IsReady ("rewardedVideo")) {
 						var options = new ShowOptions { resultCallback = result => {
-								Debug.Log (("UnityAdsss=" + result.ToString ()));
+								Debug.Log ("UnityAdsss=" + result.ToString ());
 								// This matches the name of the Finished result. Skipped and Failed
 								// grant nothing.
 								if (result.ToString () == "Finished") {
@@ -156,7 +156,7 @@ public class GameManager : MonoBehaviour
 				Debug.Log ("Watchh");
 				if (Advertisement.IsReady ("rewardedVideo")) {
 						var options = new ShowOptions { resultCallback = result => {
-								Debug.Log (("UnityAdsss=" + result.ToString ()));
+								Debug.Log ("UnityAdsss=" + result.ToString ());
 								if (result.ToString () == "Finished") {
 										// Reward the user for watching the ad to completion.
 									GameController.totalArrows =5;
@@ -179,7 +179,7 @@ public class GameManager : MonoBehaviour
 				Debug.Log ("Watchh");
 				if (Advertisement.IsReady ("rewardedVideo")) {
 						var options = new ShowOptions { resultCallback = result => {
-								Debug.Log (("UnityAdsss=" + result.ToString ()));
+								Debug.Log ("UnityAdsss=" + result.ToString ());
 								if (result.ToString () == "Finished") {
 										// Reward the user for watching the ad to completion.
 									AddLifePopup.SetActive (false);
@@ -637,9 +637,9 @@ public class GameManager : MonoBehaviour
 		void CheckLevelComplete()//call this to start window for next level unlock
 		{
 			if (!MenuPage.classicMode) {
-				int numm = PlayerPrefs.GetInt ("AppleShooted");
+				int applesShot = PlayerPrefs.GetInt ("AppleShooted");
 				Debug.Log ("AppleShooted" + PlayerPrefs.GetInt ("AppleShooted"));
-				if (numm >= appleToShoot) {
+				if (applesShot >= appleToShoot) {
 					PlayerPrefs.SetString ("Win", "Comp");
 					if (PlayerPrefs.GetInt ("Level") >= 30) {
 						Invoke ("LevelComplet", 1);
@@ -714,8 +714,6 @@ public class GameManager : MonoBehaviour
 			
 			
 			ButtonEvent();
-			
-			int appleShooted = PlayerPrefs.GetInt("AppleShooted");
 			
 			
 		}

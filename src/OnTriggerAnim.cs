@@ -226,7 +226,6 @@ public class OnTriggerAnim : MonoBehaviour {
 						// Destroy takes effect at the end of the frame, so coll.transform below
 						// still holds the hit position and rotation.
 						Destroy (coll.gameObject);
-						Transform go = coll.gameObject.transform;
 						playShot = true;
 						// A fresh arrow copy replaces the flying one and is parented to this body
 						// part, so it moves with the part.
@@ -276,16 +275,16 @@ public class OnTriggerAnim : MonoBehaviour {
 	{
 	
 			AudioSource.PlayClipAtPoint (Resources.Load ("HitPerson")as AudioClip, GameObject.FindWithTag ("MainCamera").transform.position);
-		GameObject Lvlad;
+		GameObject levelObj;
 		if (!MenuPage.classicMode) {
-			Lvlad=GameObject.Find ("Level" + PlayerPrefs.GetInt ("Level").ToString ());;
+			levelObj=GameObject.Find ("Level" + PlayerPrefs.GetInt ("Level").ToString ());
 			} else {
-				Lvlad=GameObject.Find ("Level1");
+				levelObj=GameObject.Find ("Level1");
 			}
 		
-			if (Lvlad.transform.FindChild ("TChar") != null && PlayerPrefs.GetInt ("Level") < 11) {
+			if (levelObj.transform.FindChild ("TChar") != null && PlayerPrefs.GetInt ("Level") < 11) {
 				
-			charact=(Lvlad.transform.FindChild(currentDiename).gameObject);
+			charact=(levelObj.transform.FindChild(currentDiename).gameObject);
 			
 			charact=CharacterObj;
 			} else {
@@ -304,16 +303,16 @@ public class OnTriggerAnim : MonoBehaviour {
 		AudioSource.PlayClipAtPoint (Resources.Load ("HitPerson")as AudioClip, GameObject.FindWithTag ("MainCamera").transform.position);
 		
 		Debug.Log (coll.transform.parent);
-		GameObject Lvlad;
+		GameObject levelObj;
 		if (!MenuPage.classicMode) {
-			Lvlad=GameObject.Find ("Level" + PlayerPrefs.GetInt ("Level").ToString ());;
+			levelObj=GameObject.Find ("Level" + PlayerPrefs.GetInt ("Level").ToString ());
 		} else {
-			Lvlad=GameObject.Find ("Level1");
+			levelObj=GameObject.Find ("Level1");
 		}
 		
-		if (Lvlad.transform.FindChild ("TChar") != null && PlayerPrefs.GetInt ("Level") < 11) {
+		if (levelObj.transform.FindChild ("TChar") != null && PlayerPrefs.GetInt ("Level") < 11) {
 			
-			charact=(Lvlad.transform.FindChild(currentDiename).gameObject);
+			charact=(levelObj.transform.FindChild(currentDiename).gameObject);
 			
 			charact=CharacterObj;
 		} else {
@@ -334,10 +333,6 @@ public class OnTriggerAnim : MonoBehaviour {
 			
 			if (GameObject.Find (this.transform.gameObject.name) != null) {
 				
-				GameObject newH = null;
-				
-				
-				
 				Debug.Log (this.transform.gameObject.name);
 				
 				
@@ -356,11 +351,11 @@ public class OnTriggerAnim : MonoBehaviour {
 				arrowOnce.transform.rotation = coll.transform.rotation;
 				
 				
-				GameObject LappleHoldF = GameObject.Find ("finger");
+				GameObject finger = GameObject.Find ("finger");
 				
 				GameObject BloodFlood=Instantiate(Resources.Load("BloodFlood"),coll.transform.position,coll.transform.rotation) as GameObject;
 				
-				arrowOnce.transform.parent=LappleHoldF.transform;
+				arrowOnce.transform.parent=finger.transform;
 				// bloodEffect is the object created in OnTriggerEnter, so this method assumes
 				// OnTriggerEnter ran first.
 				bloodEffect.transform.parent=arrowOnce.transform;

@@ -19,7 +19,7 @@ public class SubGM : MonoBehaviour
 		{
 		case 1:
 		{
-			GameObject gameObject = GameObject.Find("Level1");
+			GameObject.Find("Level1");
 			break;
 		}
 		case 2:
