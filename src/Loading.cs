@@ -16,7 +16,7 @@ public class Loading : MonoBehaviour
     public GUITexture barFill;
     public GUIText percentage;
 
-    private float wind;
+    private float progressStep;
     float angle = 10;
     Vector2 deltaPivot = Vector2.zero;
     public AsyncOperation AsyncOperationObj;
@@ -28,8 +28,8 @@ public class Loading : MonoBehaviour
     public Text t1;
 
     private float diff;
-    private float tt;
-    private float min;
+    private float shownProgress;
+    private float loadProgress;
     float buildTexPageWidth = 1280f;
     float buildTexPageHeight = 800f;
 
@@ -47,23 +47,23 @@ public class Loading : MonoBehaviour
         GuiTextureSizer(barBG, 424, 40);
         GuiTextureSizer(barFill, 88, 28);
 
-        // The load of the next scene starts at once but is held back from activating until tt
-        // reaches 1.
+        // The load of the next scene starts at once but is held back from activating until
+        // shownProgress reaches 1.
         AsyncOperationObj = Application.LoadLevelAsync(levelName);
         AsyncOperationObj.allowSceneActivation = false;
-        // Every 0.5 s, tt rises by a random 0 to 0.3, so the fill takes at least about 2 s. Its
-        // pace is not tied to the real load progress.
-        InvokeRepeating("Check1", 0.5f, 0.5f);
+        // Every 0.5 s, shownProgress rises by a random 0 to 0.3, so the fill takes at least about
+        // 2 s. Its pace is not tied to the real load progress.
+        InvokeRepeating("AdvanceProgress", 0.5f, 0.5f);
     }
 
 
-    private void Check1()
+    private void AdvanceProgress()
     {
-        wind = Random.Range(0, 0.3f);
-        tt += wind;
-        if (tt >= 1)
+        progressStep = Random.Range(0, 0.3f);
+        shownProgress += progressStep;
+        if (shownProgress >= 1)
         {
-            tt = 1;
+            shownProgress = 1;
         }
     }
 
@@ -71,12 +71,12 @@ public class Loading : MonoBehaviour
     {
         if (AsyncOperationObj != null)
         {
-            min = AsyncOperationObj.progress;
+            loadProgress = AsyncOperationObj.progress;
 
             // The scale is kept clamped, but nothing in this class reads it.
             progressBarLocalScale.x = (AsyncOperationObj.progress * 1.15f);
             progressBarLocalScale.x = Mathf.Clamp(progressBarLocalScale.x, 0.0f, 1.0f);
-            t1.text = ((int)(tt * 100)).ToString() + "%";
+            t1.text = ((int)(shownProgress * 100)).ToString() + "%";
         }
 
         IncreaseProgress();
@@ -87,18 +87,18 @@ public class Loading : MonoBehaviour
 
     void IncreaseProgress()
     {
-        if (tt >= 1)
+        if (shownProgress >= 1)
         {
-            tt = 1;
+            shownProgress = 1;
         }
 
         // Activation is only allowed once the fake progress is full; the real load may finish
         // before or after that.
-        if (tt >= 1)
+        if (shownProgress >= 1)
         {
             AsyncOperationObj.allowSceneActivation = true;
         }
-        ProgressBar.GetComponent<Image>().fillAmount = tt;
+        ProgressBar.GetComponent<Image>().fillAmount = shownProgress;
 
     }
 
