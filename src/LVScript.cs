@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 
 /// <summary>
 /// Controls the level-select screen: which set of level pages is shown, which level icons are
@@ -239,9 +238,9 @@ public class LVScript : MonoBehaviour
                         if (levels[i].gameObject.GetComponent<SpriteRenderer>().sprite != locktex)
                         {
                             // Array index i is the level number minus 1.
-                            int clicko = i + 1;
+                            int levelNo = i + 1;
 
-                            PlayerPrefs.SetInt("Level", clicko);
+                            PlayerPrefs.SetInt("Level", levelNo);
                             Application.LoadLevel("CharacterSelection");
                             print(i);
                         }
@@ -298,10 +297,9 @@ public class LVScript : MonoBehaviour
         if (themeSelector <= 0 && themeSelector > -6)
         {
             // Each theme step is 15 units on x, so -3 moves the level holder to x = -45.
-            int jj = themeSelector * 15;
-            Hashtable tempHash = iTween.Hash("x",jj,"time",0.75,"easetype",iTween.EaseType.easeInBack);
+            int targetX = themeSelector * 15;
 
-            iTween.MoveTo(levelholder, tempHash);
+            iTween.MoveTo(levelholder, iTween.Hash("x",targetX,"time",0.75,"easetype",iTween.EaseType.easeInBack));
         }
     }
 
