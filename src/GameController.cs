@@ -418,7 +418,7 @@ public class GameController : MonoBehaviour {
 		}
 		if(!gamePaused && Time.timeScale > 0) {
 			if(!MenuPage.classicMode && arrowcount) {
-				arrowcount.text = string.Empty + totalArrows.ToString();
+				arrowcount.text = totalArrows.ToString();
 			}
 			if(MenuPage.timerModeBool)
 			{
@@ -504,7 +504,7 @@ public class GameController : MonoBehaviour {
 		}
 
 		if(arrowReady && !levelFail) {
-			if(UnityEngine.Input.GetMouseButtonDown(0)|| UnityEngine.Input.GetKeyDown(KeyCode.LeftControl)) {
+			if(Input.GetMouseButtonDown(0)|| Input.GetKeyDown(KeyCode.LeftControl)) {
 				if(!pauseButton.GetScreenRect().Contains(Input.mousePosition) && !LEVELCOMPLETE && !LEVELFAIL && nextCounter > 0) {
 					nextCounter = 0;
 				}

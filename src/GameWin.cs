@@ -64,7 +64,7 @@ public class GameWin : MonoBehaviour {
         TweenPage();
 		// GameManager zeroes Score at the start of each run, so each load of this scene adds that
 		// run's score once.
-		PlayerPrefs.SetInt("TotalScore",PlayerPrefs.GetInt("TotalScore") + PlayerPrefs.GetInt("Score"));
+		PlayerPrefs.SetInt(gameEnum.TotalScore,PlayerPrefs.GetInt(gameEnum.TotalScore) + PlayerPrefs.GetInt("Score"));
 		Invoke ("ShowAd", 0.85f);
     }
 	
@@ -101,7 +101,7 @@ public class GameWin : MonoBehaviour {
 	  if (!hideGui)
 	   {
 	    GUI.skin = gskin;
-	    GUI.Label(new Rect(Screen.width * 0.625f, Screen.height * 0.575f, Screen.width * 0.3f, Screen.height * 0.16f), string.Empty + PlayerPrefs.GetInt("TotalScore"));
+	    GUI.Label(new Rect(Screen.width * 0.625f, Screen.height * 0.575f, Screen.width * 0.3f, Screen.height * 0.16f), PlayerPrefs.GetInt(gameEnum.TotalScore).ToString());
 	   }
 	}
 	

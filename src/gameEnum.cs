@@ -4,6 +4,5 @@
 public class gameEnum {
 	public const string LevelsUnlocked = "LevelsUnlocked";
 	public const string TMLvlUnlocked = "TMLvlUnlocked";
-	// GameWin reads and writes the literal "TotalScore", so the key must stay the same.
 	public const string TotalScore = "TotalScore";
 }
