@@ -2,10 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class guifit : MonoBehaviour {
-	GUITexture thisname;
+	GUITexture texture;
 	// Use this for initialization
 	void Start () {
-		// The returned texture is kept in thisname, looked up by this object's own name.
-		thisname=GUIUtils.FindAndFit(name);
+		// The returned texture is kept in texture, looked up by this object's own name.
+		texture=GUIUtils.FindAndFit(name);
 	}
 }
