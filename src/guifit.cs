@@ -5,7 +5,7 @@ public class guifit : MonoBehaviour {
 	GUITexture texture;
 	// Use this for initialization
 	void Start () {
-		// The returned texture is kept in texture, looked up by this object's own name.
+		// The GUITexture named like this object is fitted to the screen and kept in texture.
 		texture=GUIUtils.FindAndFit(name);
 	}
 }
